@@ -93,7 +93,7 @@ namespace PrilaDex.JPK.ViewLayer.Services
 
                 switch (exportParams.Type)
                 {
-                    case ReportType.Inventory:
+                    case ReportType.KSH:
                         // This adds one set per selected warehouse. An empty selection leaves the
                         // list empty, and the event is still raised.
                         foreach (Tuple<int, string> z in model.SelectedInventories)
@@ -111,7 +111,7 @@ namespace PrilaDex.JPK.ViewLayer.Services
                             });
                         }
                         break;
-                    case ReportType.VAT7M:
+                    case ReportType.SAF_T:
                         exportParams.KontoRachunku = model.SelectedAccountancyAccount;
                         exportParams.NumerRachunku = model.SelectedBankAccountNumber;
                         // This adds one set per currency returned for the base parameters. Each
@@ -134,14 +134,14 @@ namespace PrilaDex.JPK.ViewLayer.Services
                             });
                         }
                         break;
-                    case ReportType.SalesInvoice:
-                    case ReportType.PurchaseInvoice:
+                    case ReportType.FAS:
+                    case ReportType.FAZ:
                         exportParams.DateType = model.SelectedDateType.Key;
                         IEnumerable<string> currencies2 = attendant.GetCurrencies(exportParams);
                         // Within this branch the flag is always true. The first currency yields a
                         // single set with an empty Waluta and the loop stops. If no currency is
                         // returned, no set is added.
-                        bool isCurrencyItemForMultipleCurrencies = exportParams.Type == ReportType.SalesInvoice || exportParams.Type == ReportType.PurchaseInvoice;
+                        bool isCurrencyItemForMultipleCurrencies = exportParams.Type == ReportType.FAS || exportParams.Type == ReportType.FAZ;
                         foreach (string z in currencies2)
                         {
                             items.Add(new JpkExportParams
@@ -162,15 +162,15 @@ namespace PrilaDex.JPK.ViewLayer.Services
                             }
                         }
                         break;
-                    case ReportType.WaybillDocument:
-                    case ReportType.PettyCash:
-                    case ReportType.VAT7K:
-                    case ReportType.CarriageWaybill:
+                    case ReportType.VAT:
+                    case ReportType.VAT_REJ:
+                    case ReportType.VAT_7:
+                    case ReportType.VAT_7K:
                         // These types send the base object itself as the only item.
                         items.Add(exportParams);
                         break;
-                    case ReportType.WayBillDocumentV7:
-                    case ReportType.MagazineV7:
+                    case ReportType.SAF_T_Finansewy:
+                    case ReportType.VAT_UE:
                         // V7 types use the JpkV7ExportParams subtype, which adds declaration,
                         // contact and natural-person data taken from the model.
                         items.Add(new JpkV7ExportParams

@@ -294,7 +294,7 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
                 if (selectedInventories != value)
                 {
                     selectedInventories = value;
-                    OnPropertyChanged("SelectedInventory");
+                    OnPropertyChanged("SelectedInventories");
                 }
             }
         }

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq.Expressions;
 
 namespace PrilaDex.JPK.ViewLayer.ViewModels
 {
@@ -13,6 +16,15 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
         {
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected void SetProperty<T>(ref T field, T value, Expression<Func<T>> property)
+        {
+            if (!EqualityComparer<T>.Default.Equals(field, value))
+            {
+                field = value;
+                OnPropertyChanged(((MemberExpression)property.Body).Member.Name);
+            }
         }
     }
 }

@@ -72,30 +72,30 @@ namespace PrilaDex.JPK.ViewLayer.Windows
             var reportType = (System.Collections.Generic.KeyValuePair<ReportType, string>)cbeReportType.SelectedItem;
             switch (reportType.Key)
             {
-                case ReportType.Wybor:
+                case ReportType.FAS:
                     {
                         InnerItems.Items.Add(new DateTypeControl());
                         InnerItems.Items.Add(new DateControl());
                         InnerItems.Items.Add(new CorrectionControl());
                         break;
                     }
-                case ReportType.JPK_MAG:
+                case ReportType.KSH:
                     {
                         InnerItems.Items.Add(new DateControl());
                         InnerItems.Items.Add(new InventoryControl());
                         InnerItems.Items.Add(new CorrectionControl());
                         break;
                     }
-                case ReportType.JPK_VAT:
-                case ReportType.JPK_VAT_v3:
-                case ReportType.JPK_VAT_v4:
+                case ReportType.VAT_REJ:
+                case ReportType.VAT_7:
+                case ReportType.VAT_7K:
 					{
 						InnerItems.Items.Add(new DatePeriodsControl());
 						InnerItems.Items.Add(new CorrectionControl());
 						InnerItems.Items.Add(new DataBufferControl());
 						break;
 					}
-				case ReportType.JPK_VAT_Niewykazane:
+				case ReportType.VAT:
 					{
 						InnerItems.Items.Add(new DatePeriodsControl());
 						// Whether a correction sequence is shown depends on view model state, so
@@ -111,8 +111,8 @@ namespace PrilaDex.JPK.ViewLayer.Windows
 						InnerItems.Items.Add(new DataBufferControl());
 						break;
 					}
-				case ReportType.JPK_EWP:
-                case ReportType.JPK_EWP_v130:
+				case ReportType.SAF_T_Finansewy:
+                case ReportType.VAT_UE:
                     {
                         InnerItems.Items.Add(new DatePeriodControl());
                         InnerItems.Items.Add(new DataBufferControl());
@@ -142,7 +142,7 @@ namespace PrilaDex.JPK.ViewLayer.Windows
                         InnerItems.Items.Add(new TelephoneAndEmailControl());
                         break;
                     }
-                case ReportType.JPK_EWP_v070:
+                case ReportType.SAF_T:
                     { 
                         InnerItems.Items.Add(new DateControl());
                         InnerItems.Items.Add(new CorrectionControl());
@@ -151,7 +151,7 @@ namespace PrilaDex.JPK.ViewLayer.Windows
                         InnerItems.Items.Add(new BankAccountNumberControl());
                         break;
                     }
-                case ReportType.JPK_WB:
+                case ReportType.FAZ:
                     {
                         InnerItems.Items.Add(new DateTypeControl());
                         InnerItems.Items.Add(new DateControl());

@@ -37,9 +37,9 @@ namespace PrilaDex.JPK.ViewLayer.Windows
             var arhivalPathSettings = new JpkArchivalPathSettings(ViewModel.jpkSettingsService);
             var usedPathsView = new UsedPathsView();
             var usedPathsViewModel = new UsedPathsViewModel(arhivalPathSettings);
-            // No Owner is set, so CenterOwner has no owner window to center on.
             var window = new Window()
             {
+                Owner = this,
                 Content = usedPathsView,
                 DataContext = usedPathsViewModel,
                 Height = 300,

@@ -1,0 +1,9 @@
+using System;
+
+namespace PrilaDex.JPK.ApplicationLayer.Domain
+{
+    public class AnnounceAccountEventArgs : EventArgs
+    {
+        public string Account { get; set; }
+    }
+}

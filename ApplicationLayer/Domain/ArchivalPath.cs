@@ -1,0 +1,7 @@
+namespace PrilaDex.JPK.ApplicationLayer.Domain
+{
+    public class ArchivalPath
+    {
+        public string Path { get; set; }
+    }
+}

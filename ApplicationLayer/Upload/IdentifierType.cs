@@ -1,0 +1,8 @@
+namespace PrilaDex.JPK.ApplicationLayer.Upload
+{
+    public enum IdentifierType
+    {
+        NIP,
+        PESEL
+    }
+}
