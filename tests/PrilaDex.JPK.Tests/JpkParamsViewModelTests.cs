@@ -127,5 +127,17 @@ namespace PrilaDex.JPK.Tests
             model.SelectedReportType = Pair(ReportType.SAF_T_Finansewy);
             Assert.False(model.IncludeEvidenceData);
         }
+
+        [Fact]
+        public void SelectedDeclarationComesBackThroughTheAttendant()
+        {
+            var model = Create(new TestAttendant(), ReportType.SAF_T_Finansewy, ReportTypeToShow.JPK_FA, 2024, 2024);
+
+            // What SelectDeclarationControl's button does.
+            model.ParametersAttendant.SelectDeclaration(model.StartDate, model.SelectedReportType.Key);
+
+            Assert.Equal(7, model.DeclarationId);
+            Assert.Equal("SAF_T_Finansewy 2024-01", model.DeclarationName);
+        }
     }
 }

@@ -30,6 +30,9 @@ namespace PrilaDex.JPK.Tests
         public bool CheckExistsSequence(DateTime period, ReportType type, short sequence, bool jpkFa) => false;
         public short GetNextSequence(DateTime period, ReportType type, bool jpkFa) => NextSequence;
         public IEnumerable<string> GetCurrencies(JpkExportParams exportParams) => new[] { "PLN" };
-        public void SelectDeclaration(DateTime period, ReportType type) { }
+        public void SelectDeclaration(DateTime period, ReportType type)
+        {
+            DeclarationSelected?.Invoke(this, new SelectDeclarationEventArgs { DeclarationId = 7, DeclarationName = type + " " + period.ToString("yyyy-MM") });
+        }
     }
 }
