@@ -22,14 +22,7 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
         public string JpkDirectoryPath
         {
             get { return jpkDirectoryPath; }
-            set
-            {
-                if (jpkDirectoryPath != value)
-                {
-                    jpkDirectoryPath = value;
-                    OnPropertyChanged(nameof(JpkDirectoryPath));
-                }
-            }
+            set { SetProperty(ref jpkDirectoryPath, value, () => JpkDirectoryPath); }
         }
 
         /// <summary>

@@ -34,27 +34,13 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
         public StoreLocation StoreLocation
         {
             get { return storeLocation; }
-            set
-            {
-                if (storeLocation != value)
-                {
-                    storeLocation = value;
-                    OnPropertyChanged(nameof(StoreLocation));
-                }
-            }
+            set { SetProperty(ref storeLocation, value, () => StoreLocation); }
         }
 
         public StoreName StoreName
         {
             get { return storeName; }
-            set
-            {
-                if (storeName != value)
-                {
-                    storeName = value;
-                    OnPropertyChanged(nameof(StoreName));
-                }
-            }
+            set { SetProperty(ref storeName, value, () => StoreName); }
         }
 
         /// <summary>
