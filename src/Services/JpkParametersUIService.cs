@@ -105,6 +105,7 @@ namespace PrilaDex.JPK.ViewLayer.Services
                                 DataDo = exportParams.DataDo,
                                 KodUrzedu = exportParams.KodUrzedu,
                                 Folder = exportParams.Folder,
+                                Bufor = exportParams.Bufor,
                                 ControlType = exportParams.ControlType,
                                 MagazynId = z.Item1,
                                 Magazyn = z.Item2

@@ -372,11 +372,15 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
 
                     if (selectedReportType.Key == ReportType.VAT_REJ || selectedReportType.Key == ReportType.VAT || selectedReportType.Key == ReportType.VAT_7K || selectedReportType.Key == ReportType.VAT_7)
                     {
-                        // Both selected periods must be set before a period-based type is chosen.
-                        // StartDate goes first because its setter resets EndDate to the start
-                        // month. Setting EndDate second restores a multi-month end.
-                        StartDate = startSelectedDatePeriod.StartDate;
-                        EndDate = endSelectedDatePeriod.EndDate;
+                        // The dates are taken from both selected periods when they are set; with
+                        // no period from the caller the dates stay. StartDate goes first because
+                        // its setter resets EndDate to the start month. Setting EndDate second
+                        // restores a multi-month end.
+                        if (startSelectedDatePeriod != null && endSelectedDatePeriod != null)
+                        {
+                            StartDate = startSelectedDatePeriod.StartDate;
+                            EndDate = endSelectedDatePeriod.EndDate;
+                        }
                     }
 
                     if (selectedReportType.Key == ReportType.FAS)
@@ -1448,13 +1452,13 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
                                 }
                             }
                             
+                            // The write test creates and then deletes a file under a random
+                            // name, so no file of the user's is touched. This runs every time the
+                            // binding re-queries the property after the first Validate.
+                            string testFileName = Path.GetRandomFileName();
                             try
                             {
-                                // The write test creates and then deletes test.txt in the folder.
-                                // A file of that name already there is truncated by File.Create
-                                // and then removed by the finally block. This runs every time the
-                                // binding re-queries the property after the first Validate.
-                                using (File.Create(Path.Combine(directoryPath, "test.txt")))
+                                using (File.Create(Path.Combine(directoryPath, testFileName)))
                                 { }
                             }
                             catch (UnauthorizedAccessException)
@@ -1467,9 +1471,9 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
                             }
                             finally
                             {
-                                if (File.Exists(Path.Combine(directoryPath, "test.txt")))
+                                if (File.Exists(Path.Combine(directoryPath, testFileName)))
                                 { 
-                                    File.Delete(Path.Combine(directoryPath, "test.txt"));
+                                    File.Delete(Path.Combine(directoryPath, testFileName));
                                 }
                             }
 

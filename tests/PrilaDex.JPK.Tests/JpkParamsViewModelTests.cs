@@ -107,6 +107,15 @@ namespace PrilaDex.JPK.Tests
         }
 
         [Fact]
+        public void VatTypeWithoutACallerPeriodKeepsTheCurrentMonth()
+        {
+            var model = new JpkParamsViewModel(new JpkParamsViewArgs { type = ReportType.VAT, show = ReportTypeToShow.JPK_FA, helpParams = new HelpParams() }, new TestAttendant(), null);
+
+            Assert.Equal(ReportType.VAT, model.SelectedReportType.Key);
+            Assert.Equal(new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), model.StartDate);
+        }
+
+        [Fact]
         public void DeclarationTypesSetTheIncludeFlagsWhenNotACorrection()
         {
             var model = Create(new TestAttendant(), ReportType.AllReports, ReportTypeToShow.JPK_FA, 2024, 2024);
