@@ -1455,10 +1455,10 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
                             // The write test creates and then deletes a file under a random
                             // name, so no file of the user's is touched. This runs every time the
                             // binding re-queries the property after the first Validate.
-                            string testFileName = Path.GetRandomFileName();
+                            string testFilePath = Path.Combine(directoryPath, Path.GetRandomFileName());
                             try
                             {
-                                using (File.Create(Path.Combine(directoryPath, testFileName)))
+                                using (File.Create(testFilePath))
                                 { }
                             }
                             catch (UnauthorizedAccessException)
@@ -1471,9 +1471,9 @@ namespace PrilaDex.JPK.ViewLayer.ViewModels
                             }
                             finally
                             {
-                                if (File.Exists(Path.Combine(directoryPath, testFileName)))
+                                if (File.Exists(testFilePath))
                                 { 
-                                    File.Delete(Path.Combine(directoryPath, testFileName));
+                                    File.Delete(testFilePath);
                                 }
                             }
 
